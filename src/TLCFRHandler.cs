@@ -1,0 +1,30 @@
+using System;
+using System.Windows;
+using DevExpress.Xpf.Grid;
+using EFCore;
+
+namespace WpfControls
+{
+	/// <summary>  RMK-344  </summary>
+	public class TLCFRHandler : FocusReturnHandler
+	{
+		/// <summary>  Selected item  </summary>
+		private object selectedItem;
+
+		public TLCFRHandler() { }
+
+		public override void Goto(DataModification aModification)
+		{
+			base.Goto(aModification);
+
+			if (aModification is DeleteObject)
+			{
+				(inputElement as DataControlBase).SelectedItem = (aModification as DeleteObject).Object;
+				return;
+			}
+
+			//  если остались в тойже гриде, то восстановить выбранный объект
+			(inputElement as DataControlBase).SelectedItem = selectedItem;
+		}
+	}
+}
