@@ -33,6 +33,12 @@ namespace WpfControls
             lbModifications.SelectedItems.Clear();
         }
 
+        private void UserControl_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            (this.DataContext as EFCore.ModificationsStack).Undo(lbModifications.SelectedItems.Count);
+            e.Handled = true;
+        }
+
         private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             if (object.Equals(e.NewValue, true))

@@ -101,7 +101,7 @@ namespace WpfControls
             {
                 lForm.lbeActions.SelectedItem = aActions.FirstOrDefault();
             }
-            lForm.tbHeader.Text = string.Format(Resources.PogramIsNotConfiguredToDataBase_F1, Program);
+            lForm.tbHeader.Text = string.Format(Properties.Resources.PogramIsNotConfiguredToDataBase_F1, Program);
             var lResult = lForm.ShowDialog();
 
             if (lResult.HasValue && lResult.Value)
