@@ -17,6 +17,11 @@ namespace WpfControls
 			selectedItem = (aInputElement as GridControl).SelectedItem;
 		}
 
+		protected override FocusReturnHandler Handle(IInputElement inputElement)
+		{
+			return inputElement is GridControl ? new GridFRHandler(Element, inputElement, (inputElement as GridControl).CurrentColumn) : null;
+		}
+
 		public override void Goto(DataModification aModification)
 		{
 			base.Goto(aModification);

@@ -172,6 +172,7 @@ namespace WpfControls
 			List<String> lResult = new List<String>();
 			var lCB = new SqlConnectionStringBuilder();
 			lCB.DataSource = aInstance;
+			lCB.IntegratedSecurity = true;
 			lCB.Pooling = false;
 			try
 			{

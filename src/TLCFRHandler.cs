@@ -13,6 +13,16 @@ namespace WpfControls
 
 		public TLCFRHandler() { }
 
+		protected TLCFRHandler(DependencyObject aElement, IInputElement aInputElement) : base(aElement, aInputElement)
+		{
+			selectedItem = (aInputElement as DataControlBase).SelectedItem;
+		}
+
+		protected override FocusReturnHandler Handle(IInputElement inputElement)
+		{
+			return inputElement is DataControlBase ? new TLCFRHandler(Element, inputElement) : null;
+		}
+
 		public override void Goto(DataModification aModification)
 		{
 			base.Goto(aModification);

@@ -63,7 +63,7 @@ namespace WpfControls
 
                 var lClient = new SmtpClient()
                 {
-                    Host = "smtp.yandex.ru",
+                    Host = Properties.Settings.Default.SmtpHost,
                     Port = 25,
                     EnableSsl = true,
                     Timeout = 30000,
