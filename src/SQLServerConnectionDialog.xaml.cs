@@ -73,6 +73,7 @@ namespace WpfControls
 			List<String> lResult = new List<String>();
 			var lCB = new SqlConnectionStringBuilder();
 			lCB.DataSource = aInstance;
+			lCB.IntegratedSecurity = true;
 			try
 			{
 				using (SqlConnection lConnection = new SqlConnection(lCB.ConnectionString))
