@@ -38,10 +38,14 @@ namespace WpfControls
 
 		public static void DoWork(Object sender, DoWorkEventArgs e)
 		{
-			ProgressWindows frm = new ProgressWindows();
+			Application.Current.Dispatcher.Invoke((Action)delegate
+			{
+				ProgressWindows frm = new ProgressWindows();
+				frm.action = (Action<Action<Int32>, Func<Boolean>>)e.Argument;
 
-			//Используем ShowDialog, чтобы блокировать основную форму
-			frm.ShowDialog();
+				//Используем ShowDialog, чтобы блокировать основную форму
+				frm.ShowDialog();
+			});
 		}
 
 		/// <summary>  Executes the action in dialog with ProgressBar  </summary>

@@ -59,6 +59,7 @@ namespace WpfControls
 				{
 					lResult.Add($@"(localdb)\{process.StandardOutput.ReadLine()}");
 				}
+				process.Dispose();
 			}
 			catch
 			{
@@ -120,6 +121,7 @@ namespace WpfControls
 					{
 						lInstances.Add($@"(localdb)\{process.StandardOutput.ReadLine()}");
 					}
+					process.Dispose();
 				}
 				catch
 				{

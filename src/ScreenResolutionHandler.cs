@@ -105,8 +105,8 @@ namespace WpfControls
 				{
 					//  Example "Scale_{ProjectName}"
 					AddProperty(settings);
+					WpfControls.Properties.Settings.Default.Properties[settings].DefaultValue = "1";
 					WpfControls.Properties.Settings.Default.Reload();
-					WpfControls.Properties.Settings.Default[settings] = (double)1;
 				}
 			}
 		}

@@ -142,6 +142,7 @@ namespace WpfControls
 				{
 					lResult.Add($@"(localdb)\{process.StandardOutput.ReadLine()}");
 				}
+				process.Dispose();
 			}
 			catch
 			{

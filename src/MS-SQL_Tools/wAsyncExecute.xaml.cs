@@ -33,6 +33,7 @@ namespace MS_SQL_Tools
             aCommand.Connection.InfoMessage += lForm.SqlInfoMessage;
             aCommand.Connection.FireInfoMessageEventOnUserErrors = true;
             lForm.ShowDialog();
+            aCommand.Connection.InfoMessage -= lForm.SqlInfoMessage;
             if (lForm.error != null && lForm.Progress < 100)
                 throw lForm.error;
             MessageBox.Show(Application.Current.MainWindow,

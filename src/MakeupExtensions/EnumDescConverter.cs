@@ -34,7 +34,7 @@ namespace WpfControls.MakeupExtensions
 
 		public string ToDescription(Enum aValue)
 		{
-			return names[Convert.ToInt32(aValue)];
+			return names[Array.IndexOf(Enum.GetValues(_enum), Enum.ToObject(_enum, aValue))];
 		}
 
 		public string ToDescription(object aValue)
@@ -45,7 +45,7 @@ namespace WpfControls.MakeupExtensions
 			}
 			try
 			{
-				return names[Convert.ToInt32(aValue)];
+				return names[Array.IndexOf(Enum.GetValues(_enum), Enum.ToObject(_enum, aValue))];
 			}
 			catch
 			{
@@ -66,7 +66,7 @@ namespace WpfControls.MakeupExtensions
 			foreach (Enum item in vals)
 			{
 				var att = item.GetType().GetField(item.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false).FirstOrDefault();
-				nms[Convert.ToInt32(item)] = att == null ? item.ToString() : ((DescriptionAttribute)att).Description;
+				nms[Array.IndexOf(vals, item)] = att == null ? item.ToString() : ((DescriptionAttribute)att).Description;
 			}
 			return nms;
 		}

@@ -97,6 +97,8 @@ namespace WpfControls.MakeupExtensions
 					}
 				}
 
+				if (Content == null)
+					return uom;
 				if (Content.Contains("{0}"))
 				{
 					return string.Format(Content, uom);

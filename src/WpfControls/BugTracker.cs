@@ -71,9 +71,10 @@ namespace WpfControls
                     DeliveryMethod = SmtpDeliveryMethod.Network
                 };
 
-                lClient.Send(lMessage);
+                using (lClient)
+                using (lMessage)
+                    lClient.Send(lMessage);
 
-                lMessage.Dispose();
                 return true;
             }
             catch { return false; }

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core.Serialization;
 using DevExpress.Xpf.Docking;
@@ -81,15 +82,15 @@ namespace WpfControls
         }
 
         #region Static
-        private static List<DockLayoutManagerHandler> handled = new List<DockLayoutManagerHandler>();
+        private static ConditionalWeakTable<DockLayoutManager, DockLayoutManagerHandler> handled = new ConditionalWeakTable<DockLayoutManager, DockLayoutManagerHandler>();
 
         public static void Handle(DockLayoutManager aTargetControl)
         {
-            if (!handled.Any(t => t.TargetControl == aTargetControl))
+            if (!handled.TryGetValue(aTargetControl, out _))
             {
                 DockLayoutManagerHandler lNew = new DockLayoutManagerHandler(aTargetControl);
                 if (lNew.Handle())
-                    handled.Add(lNew);
+                    handled.Add(aTargetControl, lNew);
                 else
                     lNew.Dispose();
             }

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core.Serialization;
 using DevExpress.Xpf.Grid;
@@ -57,9 +58,9 @@ namespace WpfControls
             owner = (grid as FrameworkElement).Parent;
             while (owner != null)
             {
-                owner = LogicalTreeHelper.GetParent(owner);
                 if (owner is UserControl || owner is Window)
                     break;
+                owner = LogicalTreeHelper.GetParent(owner);
             }
 
             if (owner != null)
@@ -113,15 +114,15 @@ namespace WpfControls
         }
 
         #region Static
-        private static List<GridLayoutHandler> handled = new List<GridLayoutHandler>();
+        private static ConditionalWeakTable<GridControl, GridLayoutHandler> handled = new ConditionalWeakTable<GridControl, GridLayoutHandler>();
 
         public static void Handle(GridControl aProcessedObject)
         {
-            if (!handled.Any(t => t.grid == aProcessedObject))
+            if (!handled.TryGetValue(aProcessedObject, out _))
             {
                 GridLayoutHandler lNew = new GridLayoutHandler(aProcessedObject);
                 if (lNew.Handle())
-                    handled.Add(lNew);
+                    handled.Add(aProcessedObject, lNew);
                 else
                     lNew.Dispose();
             }

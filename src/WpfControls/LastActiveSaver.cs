@@ -56,7 +56,7 @@ namespace WpfControls
             if (e.NewItemsSource is IEnumerable<CustomEFObject>)
             {
                 long lId = -1;
-                string lTypeName = e.NewItemsSource.GetType().GetGenericArguments()[0].Name;
+                string lTypeName = e.NewItemsSource.GetType().GetInterfaces().First(t => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IEnumerable<>)).GetGenericArguments()[0].Name;
                 if (Properties.Settings.Default.LastActiveSaver != null)
                 {
                     LASElement lValue = Properties.Settings.Default.LastActiveSaver.FirstOrDefault(t => t.Key == lTypeName);

@@ -21,6 +21,12 @@ namespace WpfControls.Tests
             [FieldDisplayName("Three sides")] Triangle
         }
 
+        private enum Level
+        {
+            [Description("Low")] Low = 1,
+            High = 5
+        }
+
         [DisplayName("Sample item")]
         private class Sample
         {
@@ -38,6 +44,12 @@ namespace WpfControls.Tests
             Assert.Equal(Shape.Square, lConverter.FromDescription("Square"));
             Assert.Null(lConverter.ToDescription((object)null));
             Assert.Null(lConverter.ToDescription((object)7));
+
+            var lLevels = new EnumDescConverter(typeof(Level));
+            Assert.Equal(new[] { "Low", "High" }, lLevels.Names);
+            Assert.Equal("High", lLevels.ToDescription(Level.High));
+            Assert.Equal("Low", lLevels.ToDescription((object)Level.Low));
+            Assert.Equal(Level.High, lLevels.FromDescription("High"));
         }
 
         [Fact]

@@ -309,7 +309,7 @@ namespace WpfControls
                         new DbConnectionInfo(lConnectionString.ConnectionString, "System.Data.SqlClient");
                     var lMigrator = new System.Data.Entity.Migrations.DbMigrator(Configuration);
 
-                    var lProgramVersion = lMigrator.GetLocalMigrations()?.Select(f => { long result; return long.TryParse(f.Substring(0, f.IndexOf('_')), out result) ? result : 0; }).Max();
+                    var lProgramVersion = lMigrator.GetLocalMigrations()?.Select(f => { long result; return long.TryParse(f.Substring(0, f.IndexOf('_')), out result) ? result : 0; }).DefaultIfEmpty().Max();
                     var lDBVersion = lMigrator.GetDatabaseMigrations()?.Select(f => { long result; return long.TryParse(f.Substring(0, f.IndexOf('_')), out result) ? result : 0; }).DefaultIfEmpty().Max();
                     if (lDBVersion == 0)
                     {

@@ -7,7 +7,7 @@ namespace WpfControls
     {
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
-            var lResult = (container as FrameworkElement).TryFindResource(item.GetType().Name) as DataTemplate;
+            var lResult = item == null ? null : (container as FrameworkElement).TryFindResource(item.GetType().Name) as DataTemplate;
             return lResult ?? ((container as FrameworkElement).TryFindResource("DefaultView") as DataTemplate);
         }
     }
