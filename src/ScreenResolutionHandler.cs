@@ -105,7 +105,6 @@ namespace WpfControls
 				{
 					//  Example "Scale_{ProjectName}"
 					AddProperty(settings);
-					WpfControls.Properties.Settings.Default.Properties[settings].DefaultValue = "1";
 					WpfControls.Properties.Settings.Default.Reload();
 				}
 			}
@@ -123,6 +122,7 @@ namespace WpfControls
 				SettingsProvider provider = WpfControls.Properties.Settings.Default.Providers[@"LocalFileSettingsProvider"];
 				property = new SettingsProperty(name);
 				property.PropertyType = typeof(Double);
+				property.DefaultValue = "1";
 				property.Attributes.Add(typeof(UserScopedSettingAttribute), new UserScopedSettingAttribute());
 				property.Provider = provider;
 				property.SerializeAs = SettingsSerializeAs.String;
