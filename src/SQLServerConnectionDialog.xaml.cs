@@ -24,8 +24,7 @@ namespace WpfControls
 		{
 			Owner = Application.Current.MainWindow;
 			DataContext = adapter;
-			var lResult = ShowDialog();
-			return lResult.GetValueOrDefault() == true && lResult.HasValue;
+			return ShowDialog() == true;
 		}
 
 		public String ConnectionString
@@ -81,12 +80,11 @@ namespace WpfControls
 				{
 					lConnection.Open();
 					var lSchema = lConnection.GetSchema("Databases");
-					foreach (var lDB in lSchema.Rows)
+					foreach (DataRow lDB in lSchema.Rows)
 					{
-						if ((lDB as System.Data.DataRow).Field<System.Int16>("dbid") > 4)
+						if (lDB.Field<Int16>("dbid") > 4)
 						{
-							var lTemp = (lDB as System.Data.DataRow).Field<String>("database_name");
-							lResult.Add(lTemp);
+							lResult.Add(lDB.Field<String>("database_name"));
 						}
 					}
 				}
@@ -174,12 +172,11 @@ namespace WpfControls
 
 					var databaseSchema = connect.GetSchema("Databases");
 
-					foreach (var database in databaseSchema.Rows)
+					foreach (DataRow database in databaseSchema.Rows)
 					{
-						if ((database as System.Data.DataRow).Field<System.Int16>("dbid") > 4)
+						if (database.Field<Int16>("dbid") > 4)
 						{
-							var databaseName = (database as System.Data.DataRow).Field<String>("database_name");
-							comboBoxEdit2.Items.Add(databaseName);
+							comboBoxEdit2.Items.Add(database.Field<String>("database_name"));
 						}
 					}
 				}

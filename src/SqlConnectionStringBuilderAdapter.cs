@@ -181,12 +181,11 @@ namespace WpfControls
 				{
 					lConnection.Open();
 					var lSchema = lConnection.GetSchema("Databases");
-					foreach (var lDB in lSchema.Rows)
+					foreach (DataRow lDB in lSchema.Rows)
 					{
-						if ((lDB as DataRow).Field<Int16>("dbid") > 4)
+						if (lDB.Field<Int16>("dbid") > 4)
 						{
-							var lTemp = (lDB as DataRow).Field<String>("database_name");
-							lResult.Add(lTemp);
+							lResult.Add(lDB.Field<String>("database_name"));
 						}
 					}
 					lSchema.Dispose();
