@@ -35,15 +35,14 @@ namespace WpfControls
 
         public string UserLayout
         {
-            get { return string.Format(@"{0}\{1}.xml", PathToLayouts, (TargetControl as FrameworkElement).Name); }
+            get { return string.Format(@"{0}\{1}.xml", PathToLayouts, TargetControl.Name); }
         }
         #endregion Fields
 
         #region Auxiliary
         private ParentType GetParent<ParentType>() where ParentType : DependencyObject
         {
-            DependencyObject retValue = null;
-            retValue = (TargetControl as FrameworkElement).Parent;
+            DependencyObject retValue = TargetControl.Parent;
             while (retValue != null && (retValue as ParentType) == null)
             {
                 retValue = LogicalTreeHelper.GetParent(retValue);

@@ -43,19 +43,19 @@ namespace WpfControls
 
         public string UserLayout
         {
-            get { return string.Format(@"{0}\{1}.xml", PathToLayouts, (grid.View as FrameworkElement).Name); }
+            get { return string.Format(@"{0}\{1}.xml", PathToLayouts, grid.View.Name); }
         }
 
-        public string DefaultLayuot
+        public string DefaultLayout
         {
-            get { return string.Format(@"{0}\{1}_default.xml", PathToLayouts, (grid.View as FrameworkElement).Name); }
+            get { return string.Format(@"{0}\{1}_default.xml", PathToLayouts, grid.View.Name); }
         }
         #endregion Fields
 
         // Возвращает успешен ли выполненный хендлинг.
         private bool Handle()
         {
-            owner = (grid as FrameworkElement).Parent;
+            owner = grid.Parent;
             while (owner != null)
             {
                 if (owner is UserControl || owner is Window)
@@ -71,7 +71,7 @@ namespace WpfControls
                 if (!Directory.Exists(PathToLayouts))
                     Directory.CreateDirectory(PathToLayouts);
 
-                try { grid.SaveLayoutToXml(DefaultLayuot); }
+                try { grid.SaveLayoutToXml(DefaultLayout); }
                 catch { }
                 if (File.Exists(UserLayout))
                     grid.RestoreLayoutFromXml(UserLayout);
@@ -103,7 +103,7 @@ namespace WpfControls
 
         private void LRestoreDefault_ItemClick(object sender, ItemClickEventArgs e)
         {
-            grid.RestoreLayoutFromXml(DefaultLayuot);
+            grid.RestoreLayoutFromXml(DefaultLayout);
             if (File.Exists(UserLayout))
                 File.Delete(UserLayout);
         }
