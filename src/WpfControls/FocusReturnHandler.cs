@@ -52,9 +52,9 @@ namespace WpfControls
         public static FocusReturnHandler GetHandler()
         {
             FocusReturnHandler lRes = null;
-            foreach (var l in Handlers)
+            foreach (var lHandler in Handlers)
             {
-                lRes = l.Handle(InputElement);
+                lRes = lHandler.Handle(InputElement);
                 if (lRes != null)
                     break;
             }
@@ -69,7 +69,7 @@ namespace WpfControls
         #region Goto
         protected void MakeVisible(FrameworkElement aElement)
         {
-            var lParent = aElement as DependencyObject;
+            DependencyObject lParent = aElement;
             do
             {
                 lParent = (lParent as FrameworkElement).Parent;

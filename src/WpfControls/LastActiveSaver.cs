@@ -31,7 +31,7 @@ namespace WpfControls
             {
                 if (Properties.Settings.Default.LastActiveSaver == null)
                     Properties.Settings.Default.LastActiveSaver = new List<LASElement>();
-                LASElement lValue = Properties.Settings.Default.LastActiveSaver.FirstOrDefault(t => t.Key == (e.NewItem as CustomEFObject).GetType().Name);
+                LASElement lValue = Properties.Settings.Default.LastActiveSaver.FirstOrDefault(t => t.Key == e.NewItem.GetType().Name);
                 if (lValue == null)
                 {
                     lValue = new LASElement() { Key = e.NewItem.GetType().Name };
@@ -70,9 +70,9 @@ namespace WpfControls
                 handleSelected = false;
         }
         #endregion Events
-        protected virtual void SetSelected(long lId)
+        protected virtual void SetSelected(long aId)
         {
-            CustomEFObject lValue = (GridControl.ItemsSource as IEnumerable<CustomEFObject>).FirstOrDefault(t => t.Id == lId);
+            CustomEFObject lValue = (GridControl.ItemsSource as IEnumerable<CustomEFObject>).FirstOrDefault(t => t.Id == aId);
             if (lValue == null)
                 lValue = (GridControl.ItemsSource as IEnumerable<CustomEFObject>).FirstOrDefault();
             GridControl.CurrentItem = lValue;
