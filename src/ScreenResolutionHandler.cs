@@ -78,13 +78,12 @@ namespace WpfControls
 			if (Application.Current.MainWindow == aGrid.Parent)
 				mainGrid = aGrid;
 
-			var lGrid = aGrid;
-			if (!(lGrid.Parent is System.Windows.Window))
+			if (!(aGrid.Parent is System.Windows.Window))
 				return;
 
 			//  Если масштаб отличается от 100 %, то применяем его, в противном случае не лезем в грид
 			if (Scale != 1)
-				lGrid.LayoutTransform = new ScaleTransform(GetScale(), GetScale());
+				aGrid.LayoutTransform = new ScaleTransform(GetScale(), GetScale());
 		}
 
 		//  One object of scale modifiers in the entire applications

@@ -92,11 +92,10 @@ namespace WpfControls
         }
         public static string GetUserAppDataPath()
         {
-            string lRes = string.Empty;
             Assembly assembly = Assembly.GetEntryAssembly();
             AssemblyCompanyAttribute lCompAttr = assembly.GetCustomAttributes(typeof(AssemblyCompanyAttribute), false).FirstOrDefault() as
               AssemblyCompanyAttribute;
-            lRes = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string lRes = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             if (lCompAttr != null && !string.IsNullOrEmpty(lCompAttr.Company))
                 lRes += @"\" + lCompAttr.Company;
             lRes += @"\" + assembly.GetName().Name + @"\" + assembly.GetName().Version.ToString();
