@@ -63,10 +63,11 @@ namespace WpfControls.MakeupExtensions
 		{
 			var vals = Enum.GetValues(aEnum);
 			var nms = new string[vals.Length];
+			var i = 0;
 			foreach (Enum item in vals)
 			{
 				var att = item.GetType().GetField(item.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false).FirstOrDefault();
-				nms[Array.IndexOf(vals, item)] = att == null ? item.ToString() : ((DescriptionAttribute)att).Description;
+				nms[i++] = att == null ? item.ToString() : ((DescriptionAttribute)att).Description;
 			}
 			return nms;
 		}
